@@ -1,0 +1,12 @@
+using UnityEngine;
+
+
+public class ApplicationManager : MonoBehaviour {
+
+    public ApplicationManager()
+    {
+    }
+    public void Quit() { 
+		Application.Quit();
+	}
+}
