@@ -281,7 +281,7 @@ public class ContinueOrGameOver : MonoBehaviour
         exitScreen.SetActive(true);
         playAudioScript.secondSceneBg.GetComponent<AudioSource>().enabled = false;
         playAudioScript.secondSceneBg.GetComponent<AudioSource>().Pause();
-        // This call also adds the run's coins to the stored total.
+        // This call also adds the run's coins to the stored total, unless they were added already.
         diamondsScoreCoinsDisplayInExitScreen();
         powersScriptObject.disablePowerOnClickOfGiveup();
 
@@ -291,7 +291,7 @@ public class ContinueOrGameOver : MonoBehaviour
     public void diamondPurchasePopUpCloseOnClick()
     {
         // Only the panel closes. The exit-screen figures are refreshed, which adds the run's coins
-        // to the total.
+        // to the total once; a later give-up does not add them again.
         diamondPurchasePanel.SetActive(false);
 
         diamondsScoreCoinsDisplayInExitScreen();
@@ -357,10 +357,14 @@ public class ContinueOrGameOver : MonoBehaviour
     {
 
         // Coins are added to the total before TotalCoins is read, so the shown total includes this
-        // run.
+        // run; "coinadded", set in Awake, lets them be added once a run.
         totalDiamondsTextinExitScreen.text = PlayerPrefs.GetInt("TotalDiamonds").ToString();
 
-        coinManagementObject.addCoinsToTotalNumberOfCoins();
+        if (PlayerPrefs.GetInt("coinadded") == 1)
+        {
+            coinManagementObject.addCoinsToTotalNumberOfCoins();
+            PlayerPrefs.SetInt("coinadded", 0);
+        }
         coinsTextInExitScreen.text = PlayerPrefs.GetInt("TotalCoins").ToString();
         highScoreTextInExitScreen.text = scoreManagementObject.getHighScore().ToString();
         currentCoinsInExitScreen.text = string.Empty + coinManagementObject.getCurrentCoins().ToString();

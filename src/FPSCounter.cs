@@ -1,6 +1,6 @@
 /*
- * Holds the state for counting frames over half-second periods and a format string for a required
- * GUIText; Start and Update have empty bodies.
+ * Counts frames over half-second periods of unscaled time and shows the rate, as "N FPS", in the
+ * required GUIText.
  */
 using UnityEngine;
 
@@ -19,9 +19,19 @@ public class FPSCounter : MonoBehaviour
 
     void Start()
     {
+        fpsNextPeriod = Time.realtimeSinceStartup + fpsMeasurePeriod;
+        frametext = GetComponent<GUIText>();
     }
 
     void Update ()
     {
+        fpsAccumulator++;
+        if (Time.realtimeSinceStartup > fpsNextPeriod)
+        {
+            currentFps = (int) (fpsAccumulator/fpsMeasurePeriod);
+            fpsAccumulator = 0;
+            fpsNextPeriod += fpsMeasurePeriod;
+            frametext.text = string.Format(display, currentFps);
+        }
     }
 }

@@ -1,10 +1,13 @@
 /*
  * Keeps the best score in PlayerPrefs under HighScore. checkAndUpdateHighScore saves only a
- * strictly higher score and returns the best so far.
+ * strictly higher score and returns the best so far. SaveScoreToLeaderboard reports a score to the
+ * platform's leaderboard named by leaderboardID.
  */
 using UnityEngine;
 
 public class ScoreManagement : MonoBehaviour {
+
+	public string leaderboardID;
 
 	public int getHighScore()
 	{
@@ -25,6 +28,6 @@ public class ScoreManagement : MonoBehaviour {
 
 	public void SaveScoreToLeaderboard(int score)
 	{
-		
+		Social.ReportScore (score, leaderboardID, success => {});
 	}
 }

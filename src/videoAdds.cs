@@ -193,6 +193,7 @@ public class videoAdds : MonoBehaviour {
 		if (Advertisement.isReady(zone)) 
 		{ 
 			Advertisement.Show(zone, options); 
+			StartCoroutine(WaitForAd());
 		} 
 	} 
 	

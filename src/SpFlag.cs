@@ -1,0 +1,8 @@
+/// <summary>
+/// State of a source texture; a new source starts JustCreated.
+/// </summary>
+
+public enum SpFlag
+{
+	JustCreated
+}
