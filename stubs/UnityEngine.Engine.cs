@@ -25,6 +25,7 @@ namespace UnityEngine
 		static readonly List<KeyValuePair<float, Action>> invokes = new List<KeyValuePair<float, Action>>();
 		static readonly List<KeyValuePair<int, Action>> afterFrame = new List<KeyValuePair<int, Action>>();
 		static readonly List<Object> toDestroy = new List<Object>();
+		static readonly Dictionary<Tuple<Type, string, bool>, MethodInfo> methods = new Dictionary<Tuple<Type, string, bool>, MethodInfo>();
 		static string pendingLevel;
 		static bool loading;
 
@@ -156,11 +157,11 @@ namespace UnityEngine
 			afterFrame.Add(new KeyValuePair<int, Action>(Time.frameCount + 1, action));
 		}
 
-		/// <summary>The physics: one object enters the other's trigger, and the scripts of both are told.</summary>
+		/// <summary>The physics: one object enters the other's trigger, and the scripts of both are told. Physics stands still while timeScale is 0.</summary>
 		public static bool Trigger(GameObject entering, GameObject target)
 		{
 			Collider a = Enabled(entering), b = Enabled(target);
-			if (a == null || b == null)
+			if (a == null || b == null || Time.timeScale == 0)
 				return false;
 			foreach (MonoBehaviour script in target.components.OfType<MonoBehaviour>().ToList())
 				Call(script, "OnTriggerEnter", a);
@@ -342,10 +343,13 @@ namespace UnityEngine
 		/// <summary>Calls a script's method by name, with or without its one argument; a missing method is skipped.</summary>
 		public static object Call(MonoBehaviour script, string methodName, object value)
 		{
-			MethodInfo method = script.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-				.Where(m => m.Name == methodName && m.GetParameters().Length <= 1)
-				.OrderByDescending(m => m.GetParameters().Length == (value == null ? 0 : 1))
-				.FirstOrDefault();
+			var key = Tuple.Create(script.GetType(), methodName, value == null);
+			MethodInfo method;
+			if (!methods.TryGetValue(key, out method))
+				methods[key] = method = script.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+					.Where(m => m.Name == methodName && m.GetParameters().Length <= 1)
+					.OrderByDescending(m => m.GetParameters().Length == (value == null ? 0 : 1))
+					.FirstOrDefault();
 			if (method == null)
 				return null;
 			object[] args = method.GetParameters().Length == 0 ? new object[0] : new object[] { value };

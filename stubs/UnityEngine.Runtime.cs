@@ -8,31 +8,33 @@ using System.Linq;
 
 namespace UnityEngine
 {
+	/// <summary>A simulated clock, summed in double so that 60 frames make a second.</summary>
 	public static class Time
 	{
 		static float scale = 1;
 		static float frameStep;
+		static double scaledTime, unscaledTime;
 
 		public static float timeScale { get { return scale; } set { scale = value; } }
 		public static float deltaTime { get { return frameStep * scale; } }
-		public static float time { get; private set; }
-		public static float realtimeSinceStartup { get; private set; }
+		public static float time { get { return (float)scaledTime; } }
+		public static float realtimeSinceStartup { get { return (float)unscaledTime; } }
 		public static int frameCount { get; private set; }
 
 		internal static void Advance(float step)
 		{
 			frameCount++;
 			frameStep = step;
-			realtimeSinceStartup += step;
-			time += step * scale;
+			unscaledTime += 1.0 / 60;
+			scaledTime += scale / 60.0;
 		}
 
 		internal static void Reset()
 		{
 			scale = 1;
 			frameStep = 0;
-			time = 0;
-			realtimeSinceStartup = 0;
+			scaledTime = 0;
+			unscaledTime = 0;
 			frameCount = 0;
 		}
 	}
