@@ -96,3 +96,18 @@ static class Play
 		complete(new Unibill.PurchaseEvent(Unibiller.AllPurchasableItems.First(i => i.Id == id)));
 	}
 }
+
+static class Wait
+{
+	/// <summary>Runs frames until the condition holds, at most the given number.</summary>
+	public static bool Until(System.Func<bool> condition, int maxFrames = 3000)
+	{
+		for (int i = 0; i < maxFrames; i++)
+		{
+			if (condition())
+				return true;
+			Play.Do("frames 1");
+		}
+		return condition();
+	}
+}
