@@ -94,11 +94,12 @@ public static class Host
 		string objectName = target.Contains("/") ? target.Substring(0, target.IndexOf('/')) : null;
 		string scriptName = target.Substring(target.LastIndexOf('/') + 1, target.LastIndexOf('.') - target.LastIndexOf('/') - 1);
 		string method = target.Substring(target.LastIndexOf('.') + 1);
-		MonoBehaviour script = Engine.objects
+		Type type = typeof(HomeScreen).Assembly.GetType(scriptName);
+		MonoBehaviour script = type == null ? null : Engine.objects
 			.Where(o => objectName == null || o.name == objectName)
 			.OrderByDescending(o => o.activeInHierarchy)
-			.SelectMany(o => o.GetComponentsInChildren<MonoBehaviour>().Where(s => s.gameObject == o))
-			.FirstOrDefault(s => s.GetType().Name == scriptName);
+			.Select(o => o.GetComponent(type) as MonoBehaviour)
+			.FirstOrDefault(s => s != null);
 		if (script == null || script.GetType().GetMethod(method) == null)
 		{
 			Console.WriteLine("No button for " + target);
