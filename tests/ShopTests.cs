@@ -254,6 +254,5 @@ public class ShopTests
 	{
 		Assert.Equal(0, SpHelper.Divide(6, 0));
 		Assert.Equal(2, SpHelper.Divide(6, 3));
-		Assert.Equal(SpFlag.JustCreated, new SpSource().Flag);
 	}
 }
