@@ -72,14 +72,8 @@ namespace UnityEngine
 
 		static void Unload()
 		{
-			foreach (GameObject go in objects.ToList())
-				foreach (MonoBehaviour script in go.components.OfType<MonoBehaviour>())
-					if (script.awoken)
-					{
-						if (script.enabled && go.activeInHierarchy)
-							Call(script, "OnDisable", null);
-						Call(script, "OnDestroy", null);
-					}
+			foreach (MonoBehaviour script in Scripts())
+				DestroyScript(script);
 			foreach (GameObject go in objects)
 			{
 				go.destroyed = true;
@@ -114,15 +108,11 @@ namespace UnityEngine
 				}
 			if (Time.deltaTime > 0)
 			{
-				foreach (MonoBehaviour script in Scripts())
-					if (script.started && Running(script))
-						Call(script, "FixedUpdate", null);
+				CallRunning("FixedUpdate");
 				foreach (Rigidbody body in objects.ToList().Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Rigidbody>()).ToList())
 					body.Step(Time.deltaTime);
 			}
-			foreach (MonoBehaviour script in Scripts())
-				if (script.started && Running(script))
-					Call(script, "Update", null);
+			CallRunning("Update");
 			foreach (KeyValuePair<float, Action> due in invokes.Where(i => i.Key <= Time.time).ToList())
 			{
 				invokes.Remove(due);
@@ -131,9 +121,7 @@ namespace UnityEngine
 			foreach (Coroutine c in coroutines.ToList())
 				if (coroutines.Contains(c) && c.frame < Time.frameCount && c.resumeAt <= Time.time)
 					Step(c);
-			foreach (MonoBehaviour script in Scripts())
-				if (script.started && Running(script))
-					Call(script, "LateUpdate", null);
+			CallRunning("LateUpdate");
 			foreach (KeyValuePair<int, Action> due in afterFrame.Where(a => a.Key <= Time.frameCount).ToList())
 			{
 				afterFrame.Remove(due);
@@ -149,6 +137,14 @@ namespace UnityEngine
 				pendingLevel = null;
 				LoadScene(level);
 			}
+		}
+
+		// A frame's message to every started script whose object is active and which is enabled.
+		static void CallRunning(string methodName)
+		{
+			foreach (MonoBehaviour script in Scripts())
+				if (script.started && Running(script))
+					Call(script, methodName, null);
 		}
 
 		/// <summary>Runs an action at the end of the next frame (a service answering later).</summary>
