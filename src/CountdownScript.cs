@@ -3,7 +3,8 @@
  * play_continue after a continue. Both end by restarting music per the stored setting, enabling
  * the CountdownScriptrObject component and the score display, and clearing
  * ContinueOrGameOver.paused. Only the start countdown sets up powers and starts ShowScore. Only
- * the continue countdown restores Time.timeScale, which the crash set to 0.
+ * the continue countdown restores Time.timeScale, which the crash set to 0, and clears
+ * appPausedDueToAd, which a video continue set.
  */
 using UnityEngine;
 using System.Collections;
@@ -186,6 +187,8 @@ public class CountdownScript : MonoBehaviour
         CharacterAnimator.enabled = true;
         guiTextCountdown.enabled = false;
         continueOrGameOverObject.paused = false;
+        // A video continue's trip to the background is over, so a later pause opens the pause screen again.
+        continueOrGameOverObject.appPausedDueToAd = false;
         scoreEnable.SetActive(true);
 
         // Scaled time is restored last, so nothing moves before GO has been shown.

@@ -110,7 +110,7 @@ public class CrashTests
 	[InlineData("unityads")]
 	[InlineData("vungle")]
 	[InlineData("adcolony")]
-	public void AWatchedVideoContinuesTheRun(string network)
+	public void AWatchedVideoContinuesTheRunWhichTheBackgroundThenPauses(string network)
 	{
 		Launch(network);
 		Run();
@@ -120,6 +120,9 @@ public class CrashTests
 		Do("frames 85");
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(Shown("ScoreScreen"));
+		Do("seconds 1", "pause");
+		Assert.True(Shown("PauseScreen"));
+		Assert.Equal(0, Time.timeScale);
 	}
 
 	[Fact]
