@@ -16,6 +16,7 @@ static class Play
 	{
 		Environment.SetEnvironmentVariable("GAME_PREFS", Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt"));
 		Environment.SetEnvironmentVariable("GAME_VIDEO_ADS", videoAds);
+		Environment.SetEnvironmentVariable("GAME_OFFERWALL_DIAMONDS", null);
 		// Statics outlive a scene, as in Unity; each test starts from a new process's values.
 		foreach (Type type in typeof(HomeScreen).Assembly.GetTypes().Concat(typeof(Engine).Assembly.GetTypes()))
 			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))

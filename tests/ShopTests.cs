@@ -1,4 +1,5 @@
 // Jobs 24 to 35: the shop, the settings and the first screen.
+using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -26,9 +27,13 @@ public class ShopTests
 		Assert.Equal("rocket1", Sprite("RocketBanner"));
 		Assert.Equal("5", Text("ShopTotalDiamonds"));
 		Assert.Equal("0", Text("ShopTotalCoins"));
+		// The offerwall's diamonds are added from the second visit on, once.
+		Environment.SetEnvironmentVariable("GAME_OFFERWALL_DIAMONDS", "7");
 		Do("click UnibillDemo.shopTabCloseButton", "click UnibillDemo.shop_tab");
-		Assert.True(Logged("Offerwall: balance 0"));
-		Assert.Equal("5", Text("ShopTotalDiamonds"));
+		Assert.Equal("12", Text("ShopTotalDiamonds"));
+		Assert.Equal(12, Pref("TotalDiamonds"));
+		Do("click UnibillDemo.shopTabCloseButton", "click UnibillDemo.shop_tab");
+		Assert.Equal(12, Pref("TotalDiamonds"));
 		Do("click UnibillDemo.OnclickStore");
 		Assert.True(Shown("StorePanel"));
 		Assert.False(Shown("ShopPowerPanel"));
