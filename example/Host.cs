@@ -1,6 +1,6 @@
 // The start: plays the engine's part. It registers "Scene 2", loads it, runs its frames and takes
 // typed commands, one a line, until the input ends or the game quits:
-//   frames N | seconds S | click [Object/]Script.method [argument] | swipe left|right|up | doubletap
+//   frames N | seconds S | click [Object/]Script.method [argument] (through a shown button) | swipe left|right|up | doubletap
 //   key escape | hit NAME [TARGET] | pause | resume | show | prefs
 // While the run animation plays (Animator bool "start"), it gives the player's Animator a forward
 // root motion, and it plays the jump clip, ending it with the OnJumpAnimationEnd event.
@@ -88,24 +88,23 @@ public static class Host
 		Engine.Frame();
 	}
 
-	/// <summary>A tap on a UI button whose OnClick target is that public method of the scene's script.</summary>
+	/// <summary>A tap on a shown, interactable button with an OnClick call of that script's method (and argument, where the call has one): all its calls run.</summary>
 	static void Click(string target, string argument)
 	{
 		string objectName = target.Contains("/") ? target.Substring(0, target.IndexOf('/')) : null;
 		string scriptName = target.Substring(target.LastIndexOf('/') + 1, target.LastIndexOf('.') - target.LastIndexOf('/') - 1);
 		string method = target.Substring(target.LastIndexOf('.') + 1);
-		Type type = typeof(HomeScreen).Assembly.GetType(scriptName);
-		MonoBehaviour script = type == null ? null : Engine.objects
-			.Where(o => objectName == null || o.name == objectName)
-			.OrderByDescending(o => o.activeInHierarchy)
-			.Select(o => o.GetComponent(type) as MonoBehaviour)
-			.FirstOrDefault(s => s != null);
-		if (script == null || script.GetType().GetMethod(method) == null)
+		Button button = Engine.objects.Where(o => o.activeInHierarchy)
+			.Select(o => o.GetComponent<Button>())
+			.FirstOrDefault(b => b != null && b.enabled && b.interactable && b.onClick.Any(c => c.target.GetType().Name == scriptName
+				&& c.method == method && c.argument == argument && (objectName == null || b.name == objectName || c.target.name == objectName)));
+		if (button == null)
 		{
-			Console.WriteLine("No button for " + target);
+			Engine.Log("No button for " + target);
 			return;
 		}
-		Engine.Call(script, method, argument);
+		foreach (var call in button.onClick)
+			Engine.Call(call.target, call.method, call.argument);
 		Frame();
 	}
 
@@ -158,8 +157,9 @@ public static class Host
 			if (guiText != null && guiText.enabled && guiText.text != "")
 				Console.WriteLine("  " + o.name + ": " + guiText.text);
 			Button button = o.GetComponent<Button>();
+			Sprite sprite = button == null ? null : button.image.overrideSprite ?? button.image.sprite;
 			if (button != null)
-				Console.WriteLine("  [" + o.name + "]" + (button.interactable ? "" : " (locked)"));
+				Console.WriteLine("  [" + o.name + "]" + (sprite == null ? "" : " " + sprite.name) + (button.interactable ? "" : " (locked)"));
 		}
 		GameObject player = GameObject.Find("Player");
 		if (player != null)

@@ -43,6 +43,13 @@ public static class SceneTwo
 		return go;
 	}
 
+	// An OnClick call of the button, after those it has: target script, method and the argument where the call has one.
+	static GameObject OnClick(GameObject button, MonoBehaviour target, string method, string argument = null)
+	{
+		button.GetComponent<Button>().onClick.Add((target, method, argument));
+		return button;
+	}
+
 	// An object of the road: a collider and a renderer.
 	static GameObject Solid(string name, string tag, GameObject parent, Vector3 at, bool active = true)
 	{
@@ -164,11 +171,11 @@ public static class SceneTwo
 		GameObject scoreScreen = Screen("ScoreScreen", canvas, false);
 		Text scoreText = Label("ScoreText", scoreScreen);
 		Text coinText = Label("CoinText", scoreScreen);
+		GameObject pauseButton = UIButton("PauseButton", scoreScreen);
 		GameObject powerPanel = Screen("PowerPanel", canvas, true);
 		GameObject helmetButton = UIButton("HelmetButton", powerPanel, false);
 		GameObject rocketButton = UIButton("RocketButton", powerPanel, false);
 		GameObject energyDrinkButton = UIButton("EnergyDrinkButton", powerPanel, false);
-		UIButton("PauseButton", powerPanel);
 		GameObject twoXTimer = Screen("TwoXTimer", canvas, false);
 		GameObject fourXTimer = Screen("FourXTimer", canvas, false);
 
@@ -243,7 +250,6 @@ public static class SceneTwo
 		RocketPowerStore rocketStore = Script<RocketPowerStore>();
 		PowerStore powerStore = Script<PowerStore>();
 		UnibillDemo unibill = Script<UnibillDemo>();
-		Script<ApplicationManager>();
 		Script<LoadFromCacheOrDownloadExample>();
 		PauseMenuScript pauseMenu = pauseScreen.AddComponent<PauseMenuScript>();
 
@@ -486,5 +492,61 @@ public static class SceneTwo
 		guiButton.newsprite1 = new Sprite { name = "Unmuted" };
 		pauseMenu.pausemenu = pauseScreen;
 		pauseMenu.scoremenu = scoreScreen;
+
+		// A first launch's settings panel, as the scene holds it: setting 0 is on.
+		soundOnOff.text = musicOnOff.text = "On";
+		sound.GetComponent<Image>().sprite = musicButton.GetComponent<Image>().sprite = unibill.ON;
+
+		// The buttons' OnClick calls, on the panels where the game's code shows and hides them.
+		OnClick(UIButton("TapToPlay", homeScreenPanel), homeScreen, "tapToPlay");
+		OnClick(OnClick(UIButton("ShopButton", homeScreenPanel), unibill, "shop_tab"), playAudio, "PlayClickAudio");
+		OnClick(OnClick(UIButton("SettingsButton", homeScreenPanel), unibill, "Setting"), playAudio, "PlayClickAudio");
+		OnClick(UIButton("MenuButton", homeScreenPanel), guiButton, "settings");
+		OnClick(UIButton("WebAdButton", homeScreenPanel), plugin, "showHorizontalClick");
+		OnClick(UIButton("MoreGamesButton", homeScreenPanel), plugin, "showFullScreenClick");
+		OnClick(UIButton("QuitButton", homeScreenPanel), Script<ApplicationManager>(), "Quit");
+
+		OnClick(helmetButton, helmetPower, "helmetButtonOnClick");
+		OnClick(rocketButton, rocketPower, "rocketButtonOnClick");
+		OnClick(energyDrinkButton, energyDrink, "energyDrinkOnClick");
+		OnClick(pauseButton, continueOrGameOver, "pauseOnClickInGamePlay");
+		OnClick(UIButton("ResumeButton", pauseScreen), countdown, "play_continue");
+		OnClick(UIButton("PauseHomeButton", pauseScreen), continueOrGameOver, "homeInPauseScreenOnclick");
+
+		OnClick(diamondButton, continueOrGameOver, "diamondInContinueScreenOnClick");
+		OnClick(watchTheVideoButton, video, "watchTheVideoInGamePlay");
+		OnClick(UIButton("GiveUpButton", continueScreen), continueOrGameOver, "giveUpInContinueScreenOnClick");
+		OnClick(UIButton("BuyDiamondsButton", diamondPurchasePanel), continueOrGameOver, "diamondOnClick");
+		OnClick(UIButton("ClosePurchaseButton", diamondPurchasePanel), continueOrGameOver, "diamondPurchasePopUpCloseOnClick");
+		OnClick(UIButton("CancelPurchaseButton", diamondPurchasePanel), continueOrGameOver, "notEnoughCoinsCancel");
+		OnClick(UIButton("HomeButton", exitScreen), continueOrGameOver, "homeInExitScreenOnclick");
+		OnClick(UIButton("PlayAgainButton", exitScreen), continueOrGameOver, "playInExitScreenOnClick");
+		OnClick(UIButton("PowerBanner", exitScreen), continueOrGameOver, "powerBannerInExitScreenOnClick");
+		OnClick(UIButton("AppPromotion", exitScreen), continueOrGameOver, "AppPromotion");
+
+		OnClick(powerTab, unibill, "OnclickPower");
+		OnClick(storeTab, unibill, "OnclickStore");
+		OnClick(freebiesTab, unibill, "OnclickFreebies");
+		OnClick(OnClick(UIButton("ShopCloseButton", shopPanel), unibill, "shopTabCloseButton"), playAudio, "PlayCloseClickAudio");
+		OnClick(helmetBanner, helmetStore, "helmetPowerClick");
+		OnClick(rocketBanner, rocketStore, "rocketPowerClick");
+		foreach (string power in new[] { "energyDrink", "sheild", "twoX", "fourX", "eyeGlasses", "kite", "magnet" })
+			OnClick(UIButton(power + "Power", shopPowerPanel), powerStore, power + "PowerClick");
+		foreach (string pack in new[] { "coins1storeCoins", "coins2Storewallet", "coins3Storeheap", "coins4Storecointainer", "coins5Storechest", "coins6Storecarton",
+			"diamond1StoreTray", "diamond2StoreWallet", "diamond3StoreBox", "diamond4StoreCrate", "diamond5StoreTrunk", "diamond6StoreBash" })
+			OnClick(UIButton(pack, storePanel), unibill, "coinAndDiamonds", pack).GetComponent<Image>().sprite = new Sprite { name = pack };
+		OnClick(watchVideoButton, video, "watchTheVideoInFirstScreen");
+		OnClick(coinsOfferImage, helmetStore, "HelmetSpriteName");
+		OnClick(UIButton("CoinsOfferClose", coinsOffer), helmetStore, "coinsInAppPurchaseClose");
+		OnClick(diamondsOfferImage, rocketStore, "rocketSpriteName");
+		OnClick(UIButton("DiamondsOfferClose", diamondsOffer), rocketStore, "diamondsInAppPurchaseClose");
+
+		OnClick(sound, unibill, "SoundOnOff");
+		OnClick(musicButton, unibill, "MusicOnOff");
+		OnClick(audioButton, guiButton, "Onclick");
+		OnClick(OnClick(UIButton("SettingsCloseButton", settingsPanel), unibill, "OnpressSettingsCloseBtn"), playAudio, "PlayCloseClickAudio");
+		OnClick(UIButton("ExitButton", settingsPanel), guiButton, "exit");
+		OnClick(UIButton("ExitOk", exitDialog), unibill, "exit_Ok");
+		OnClick(UIButton("ExitCancel", exitDialog), unibill, "exit_Cancel");
 	}
 }

@@ -1,4 +1,7 @@
-// Stand-in for Unity's UI (UnityEngine.UI): Image, Button and Text keep what the scripts set.
+// Stand-in for Unity's UI (UnityEngine.UI): Image, Button and Text keep what the scripts set; a
+// Button keeps the OnClick calls that the scene holds.
+using System.Collections.Generic;
+
 namespace UnityEngine.UI
 {
 	public class Image : Behaviour
@@ -14,6 +17,8 @@ namespace UnityEngine.UI
 	public class Button : Behaviour
 	{
 		public bool interactable = true;
+		/// <summary>The OnClick calls, as the scene keeps them: target script, method and optional argument.</summary>
+		public readonly List<(MonoBehaviour target, string method, string argument)> onClick = new List<(MonoBehaviour, string, string)>();
 
 		public Image image { get { return GetComponent<Image>(); } }
 

@@ -128,9 +128,12 @@ public class CrashTests
 	[Fact]
 	public void WithNoVideoReadyNothingPlays()
 	{
-		Launch("none");
+		Launch();
 		Run();
-		Do("hit hurdle", "click videoAdds.watchTheVideoInGamePlay", "frames 10");
+		Do("hit hurdle");
+		// The offered video is gone by the time of the tap.
+		System.Environment.SetEnvironmentVariable("GAME_VIDEO_ADS", "none");
+		Do("click videoAdds.watchTheVideoInGamePlay", "frames 10");
 		Assert.True(Shown("ContinueScreen"));
 		Assert.Equal(0, Time.timeScale);
 	}
@@ -186,10 +189,13 @@ public class CrashTests
 		Assert.Equal(2, Pref("play_count"));
 		Assert.True(Shown("HomeScreen"));
 
-		Do("click ContinueOrGameOver.powerBannerInExitScreenOnClick");
+		Run();
+		Do("hit hurdle", "click ContinueOrGameOver.giveUpInContinueScreenOnClick", "click ContinueOrGameOver.powerBannerInExitScreenOnClick");
 		Assert.True(Shown("ShopPanel"));
 
-		Do("click ContinueOrGameOver.playInExitScreenOnClick");
+		Do("click UnibillDemo.shopTabCloseButton");
+		Run();
+		Do("hit hurdle", "click ContinueOrGameOver.giveUpInContinueScreenOnClick", "click ContinueOrGameOver.playInExitScreenOnClick");
 		Assert.False(Shown("HomeScreen"));
 		Assert.Equal("3", Text("CountdownText"));
 		Do("seconds 4.1");
@@ -220,5 +226,18 @@ public class CrashTests
 		Assert.Equal(1, Pref("TotalCoins"));
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(Shown("HomeScreen"));
+	}
+
+	[Fact]
+	public void ATapOnAHiddenOrLockedButtonChangesNothing()
+	{
+		Launch(prefs: ("isFreeHelmetInstalled", 1));
+		Run();
+		Do("hit shield");
+		Host.Execute("click HelmetPower.helmetButtonOnClick");
+		Host.Execute("click ContinueOrGameOver.giveUpInContinueScreenOnClick");
+		Host.Execute("click RocketPower.rocketButtonOnClick");
+		Assert.False(Shown("Helmet") || Shown("ExitScreen") || Shown("RocketModel"));
+		Assert.Equal(3, Engine.output.Count(l => l.StartsWith("No button for")));
 	}
 }

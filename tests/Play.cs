@@ -40,7 +40,11 @@ static class Play
 	public static void Do(params string[] commands)
 	{
 		foreach (string command in commands)
+		{
 			Host.Execute(command);
+			// A test taps only what a player could: a shown, interactable button.
+			Assert.False(Logged("No button for"), command);
+		}
 	}
 
 	/// <summary>Tap to play and wait out the countdown.</summary>

@@ -112,7 +112,7 @@ public class PowerTests
 		Relaunch();
 		Assert.False(Shown("magnet"));
 		PlayerPrefs.SetInt("TotalCoins", 5000);
-		Do("click PowerStore.magnetPowerClick");
+		Do("click UnibillDemo.shop_tab", "click PowerStore.magnetPowerClick");
 		Assert.Equal(1, Pref("PaidMagnet"));
 		Relaunch();
 		Assert.True(Shown("magnet"));

@@ -123,28 +123,28 @@ public class ShopTests
 	public void PacksAskTheStoreAndACompletedPurchaseAddsThePack()
 	{
 		Launch(prefs: new[] { ("isDiamondFirstInstalled", 1) });
-		string[] clicks = { "Coins5k", "Walletmoney", "Heapofcoins", "Coinscontainer", "Coinschest", "Coinscarton", "Diamond", "Diamondwallet", "DiamondBox", "Diamondcrate", "Diamondtrunk", "DiamondBash" };
+		Do("click UnibillDemo.shop_tab", "click UnibillDemo.OnclickStore");
+		string[] banners = { "coins1storeCoins", "coins2Storewallet", "coins3Storeheap", "coins4Storecointainer", "coins5Storechest", "coins6Storecarton",
+			"diamond1StoreTray", "diamond2StoreWallet", "diamond3StoreBox", "diamond4StoreCrate", "diamond5StoreTrunk", "diamond6StoreBash" };
 		string[] packs = { "5kcoins", "25kcoins", "50kcoins", "1lcoins", "3lcoins", "7lcoins", "20diamonds", "50diamonds", "100diamonds", "250diamonds", "600diamonds", "2000diamonds" };
 		int[] amounts = { 5000, 25000, 50000, 100000, 300000, 700000, 20, 50, 100, 250, 600, 2000 };
-		for (int i = 0; i < clicks.Length; i++)
+		for (int i = 0; i < banners.Length; i++)
 		{
 			string total = i < 6 ? "TotalCoins" : "TotalDiamonds";
 			int before = Pref(total);
-			Do("click UnibillDemo." + clicks[i]);
+			Do("click UnibillDemo.coinAndDiamonds " + banners[i]);
 			Assert.True(Logged("purchase of " + Id + packs[i] + " not paid"));
 			Assert.Equal(before, Pref(total));
 			CompletePurchase(Id + packs[i]);
 			Assert.Equal(before + amounts[i], Pref(total));
 		}
-		Do("click UnibillDemo.coinAndDiamonds diamond4StoreCrate");
-		Assert.Equal(Id + "250diamonds", Engine.output.Last(l => l.StartsWith("Store:")).Split(' ')[3]);
 	}
 
 	[Fact]
 	public void AWatchedVideoInTheShopGivesHundredCoins()
 	{
 		Launch();
-		Do("click UnibillDemo.shop_tab", "click videoAdds.watchTheVideoInFirstScreen");
+		Do("click UnibillDemo.shop_tab", "click UnibillDemo.OnclickFreebies", "click videoAdds.watchTheVideoInFirstScreen");
 		Assert.Equal(0, Time.timeScale);
 		Do("frames 3");
 		Assert.Equal(100, Pref("TotalCoins"));
@@ -152,7 +152,7 @@ public class ShopTests
 		Assert.Equal(1, Time.timeScale);
 
 		Launch("none");
-		Do("click UnibillDemo.shop_tab", "click videoAdds.watchTheVideoInFirstScreen", "frames 3");
+		Do("click UnibillDemo.shop_tab", "click UnibillDemo.OnclickFreebies", "click videoAdds.watchTheVideoInFirstScreen", "frames 3");
 		Assert.True(Shown("NoVideoPanel"));
 		Assert.Equal(0, Pref("TotalCoins"));
 	}
@@ -163,33 +163,33 @@ public class ShopTests
 		Launch();
 		Do("click UnibillDemo.Setting");
 		Assert.True(Shown("SettingsPanel"));
+		Assert.True(Find("OpenAudio").GetComponent<AudioSource>().isPlaying);
+		Assert.Equal("On", Text("SoundOnOff"));
+		Assert.Equal("On", Sprite("Music"));
 		Do("click UnibillDemo.SoundOnOff", "click UnibillDemo.MusicOnOff");
 		Assert.Equal(2, Pref("soundcheck"));
 		Assert.Equal("Off", Text("SoundOnOff"));
 		Assert.Equal("Off", Sprite("Music"));
 		Assert.False(Find("FirstScreenBg").GetComponent<AudioSource>().isPlaying);
-		Do("click PlayAudioScript.PlayClickAudio");
-		Assert.False(Find("OpenAudio").GetComponent<AudioSource>().isPlaying);
 		Do("click UnibillDemo.OnpressSettingsCloseBtn");
+		Assert.False(Find("CloseAudio").GetComponent<AudioSource>().isPlaying);
 		Assert.False(Shown("SettingsPanel"));
 
 		Relaunch();
 		Do("click UnibillDemo.Setting");
 		Assert.Equal("Off", Text("MusicOnOff"));
 		Assert.False(Find("FirstScreenBg").GetComponent<AudioSource>().isPlaying);
-		Do("click UnibillDemo.SoundOnOff", "click UnibillDemo.MusicOnOff", "click PlayAudioScript.PlayClickAudio");
-		Assert.Equal("On", Text("SoundOnOff"));
+		Do("click UnibillDemo.SoundOnOff", "click UnibillDemo.MusicOnOff", "click UnibillDemo.OnpressSettingsCloseBtn");
+		Assert.Equal(1, Pref("soundcheck"));
 		Assert.Equal(1, Pref("musiccheck"));
 		Assert.True(Find("FirstScreenBg").GetComponent<AudioSource>().isPlaying);
-		Assert.True(Find("OpenAudio").GetComponent<AudioSource>().isPlaying);
+		Assert.True(Find("CloseAudio").GetComponent<AudioSource>().isPlaying);
 	}
 
 	[Fact]
 	public void TheMuteButtonTogglesTheVolumeWhileItsPanelIsOpen()
 	{
 		Launch();
-		Do("click guibutton.Onclick");
-		Assert.Equal(1, AudioListener.volume);
 		Do("click guibutton.settings", "click guibutton.Onclick");
 		Assert.Equal(0, AudioListener.volume);
 		Assert.Equal("Muted", Find("Audio").GetComponent<Image>().overrideSprite.name);
@@ -197,7 +197,7 @@ public class ShopTests
 		Assert.Equal(1, AudioListener.volume);
 		Do("click guibutton.settings");
 		Assert.False(Shown("SettingsPanel"));
-		Do("click guibutton.exit");
+		Do("click guibutton.settings", "click guibutton.exit");
 		Assert.True(Engine.quit);
 	}
 
@@ -232,7 +232,7 @@ public class ShopTests
 		Assert.True(Logged("Android activity: showWebview http://ads.example/gameads.php?id=com.example.potshoot&cat=games (web view shown)"));
 		Do("click PluginScript.showFullScreenClick");
 		Assert.True(Script<PluginScript>().isWebViewActiveInHierachy);
-		Do("click PluginScript.hideWebview");
+		Do("key escape");
 		Assert.True(Logged("(web view hidden)"));
 		Assert.False(Script<PluginScript>().isWebViewActiveInHierachy);
 	}
