@@ -157,9 +157,11 @@ public static class Host
 			if (guiText != null && guiText.enabled && guiText.text != "")
 				Console.WriteLine("  " + o.name + ": " + guiText.text);
 			Button button = o.GetComponent<Button>();
-			Sprite sprite = button == null ? null : button.image.overrideSprite ?? button.image.sprite;
 			if (button != null)
+			{
+				Sprite sprite = button.image.overrideSprite ?? button.image.sprite;
 				Console.WriteLine("  [" + o.name + "]" + (sprite == null ? "" : " " + sprite.name) + (button.interactable ? "" : " (locked)"));
+			}
 		}
 		GameObject player = GameObject.Find("Player");
 		if (player != null)
