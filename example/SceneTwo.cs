@@ -540,6 +540,8 @@ public static class SceneTwo
 		OnClick(UIButton("CoinsOfferClose", coinsOffer), helmetStore, "coinsInAppPurchaseClose");
 		OnClick(diamondsOfferImage, rocketStore, "rocketSpriteName");
 		OnClick(UIButton("DiamondsOfferClose", diamondsOffer), rocketStore, "diamondsInAppPurchaseClose");
+		OnClick(UIButton("PowerToastCloseButton", powerToastBg), unibill, "CloseShowMessageInPowerDialogBox");
+		OnClick(UIButton("NoVideoCloseButton", noVideoPanel), unibill, "noVideoPanelCloseBtn");
 
 		OnClick(sound, unibill, "SoundOnOff");
 		OnClick(musicButton, unibill, "MusicOnOff");
@@ -548,5 +550,6 @@ public static class SceneTwo
 		OnClick(UIButton("ExitButton", settingsPanel), guiButton, "exit");
 		OnClick(UIButton("ExitOk", exitDialog), unibill, "exit_Ok");
 		OnClick(UIButton("ExitCancel", exitDialog), unibill, "exit_Cancel");
+		OnClick(UIButton("ExitCloseButton", exitDialog), unibill, "CloseExitDialogBox");
 	}
 }

@@ -55,6 +55,8 @@ public class ShopTests
 		Assert.Equal(20000, Pref("TotalCoins"));
 		Assert.Equal("Grade1 Helmet purchased successfully", Text("PowerToastText"));
 		Assert.Equal("grade2StoreHelmet", Sprite("HelmetBanner"));
+		Do("click UnibillDemo.CloseShowMessageInPowerDialogBox");
+		Assert.False(Shown("PowerToast"));
 		Do("click HelmetPowerStore.helmetPowerClick");
 		Assert.Equal(2, Pref("helmetgrade"));
 		Assert.Equal(0, Pref("TotalCoins"));
@@ -155,6 +157,8 @@ public class ShopTests
 		Do("click UnibillDemo.shop_tab", "click UnibillDemo.OnclickFreebies", "click videoAdds.watchTheVideoInFirstScreen", "frames 3");
 		Assert.True(Shown("NoVideoPanel"));
 		Assert.Equal(0, Pref("TotalCoins"));
+		Do("click UnibillDemo.noVideoPanelCloseBtn");
+		Assert.False(Shown("NoVideoPanel"));
 	}
 
 	[Fact]
@@ -215,6 +219,8 @@ public class ShopTests
 		Do("key escape");
 		Assert.True(Shown("ExitDialog"));
 		Do("key escape");
+		Assert.False(Shown("ExitDialog"));
+		Do("key escape", "click UnibillDemo.CloseExitDialogBox");
 		Assert.False(Shown("ExitDialog"));
 		Do("key escape", "click UnibillDemo.exit_Cancel");
 		Assert.False(Shown("ExitDialog"));
