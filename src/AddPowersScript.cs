@@ -170,7 +170,8 @@ public class AddPowersScript:MonoBehaviour
 		collisionInfo.gameObject.transform.position = new Vector3(collisionInfo.gameObject.transform.position.x,collisionInfo.gameObject.transform.position.y, gameObject.transform.position.z - newZPos);
 		twoXAquired = true;
 		// Invoke calls by method name, so renaming destroy2XPower silently stops the 2X effect
-		// from ending.
+		// from ending. An earlier pickup's end is cancelled, so the ten seconds count from this one.
+		CancelInvoke ("destroy2XPower");
 		Invoke ("destroy2XPower",10);
 	}
 
@@ -188,6 +189,7 @@ public class AddPowersScript:MonoBehaviour
 
 		collisionInfo.gameObject.transform.position = new Vector3(collisionInfo.gameObject.transform.position.x,collisionInfo.gameObject.transform.position.y, gameObject.transform.position.z - newZPos);
 		fourXAquired = true;
+		CancelInvoke ("destroy4XPower");
 		Invoke ("destroy4XPower",10);
 	}
 
@@ -210,8 +212,9 @@ public class AddPowersScript:MonoBehaviour
 		Debug.Log ("magnet collection: " + collisionInfo.gameObject.transform.position);
 		attractCoins = true;
 		grabedPower = true;
-		// Ends after 10 seconds through onMagnetTimeOut, which clears attractCoins and swaps the
-		// texture back.
+		// Ends 10 seconds after the last pickup through onMagnetTimeOut, which clears attractCoins
+		// and swaps the texture back.
+		CancelInvoke ("onMagnetTimeOut");
 		Invoke ("onMagnetTimeOut", 10);
 
 	}
@@ -256,6 +259,7 @@ public class AddPowersScript:MonoBehaviour
 		shieldModel.SetActive(true);
 
 		grabedPower = true;
+		CancelInvoke ("destroyShieldPower");
 		Invoke ("destroyShieldPower", 10);
 
 		return grabedPower;

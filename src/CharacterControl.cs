@@ -297,7 +297,7 @@ public class CharacterControl : MonoBehaviour {
                         }
                     }
                 }
-                else
+                else if (touch.phase == TouchPhase.Began)
                 {
 
                     touchDuration = 0;

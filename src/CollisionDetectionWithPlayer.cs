@@ -4,8 +4,8 @@
  * under an energy drink or shield, or stop the run. A stopping hit freezes Time.timeScale, stores
  * the continue price in PlayerPrefs "diamondtext" and opens the continue screen through
  * ContinueOrGameOver. A broken hurdle has its collider turned off, and a coroutine turns it back
- * on three seconds later through the shared collisionObjectInfo field. CountdownScript calls init
- * once the start countdown ends, so the timed powers are set up before play.
+ * on three seconds later, taking it from collisionObjectInfo when it starts. CountdownScript calls
+ * init once the start countdown ends, so the timed powers are set up before play.
  */
 using UnityEngine;
 using System.Collections;
@@ -15,13 +15,13 @@ public class CollisionDetectionWithPlayer : MonoBehaviour
 {
     /// <summary>
     /// True while a shield from manageShieldPower is in effect, and hurdles are ignored while it is
-    /// set. stopNoCollisionsHasToTake clears it ten seconds after each shield pickup.
+    /// set. stopNoCollisionsHasToTake clears it ten seconds after the last shield pickup.
     /// </summary>
     private bool noCollisionsHasToTake;
     /// <summary>
     /// Hit counters start at 1 and rise by one per absorbed hit, so a grade of N read from
     /// PlayerPrefs absorbs N-1 hits. For example, helmetgrade 3 absorbs two hurdles and the third
-    /// removes the helmet.
+    /// removes the helmet, which sets its counter back to 1 for the next one.
     /// </summary>
     int rocketHits = 1;
     int helmetHits = 1;
@@ -115,6 +115,7 @@ public class CollisionDetectionWithPlayer : MonoBehaviour
                     // The shield flag comes from manageShieldPower. Invoke runs on scaled time, so
                     // the ten seconds do not pass while the game is frozen.
                     noCollisionsHasToTake = addPowerScriptObject.manageShieldPower(collisionInfo);
+                    this.CancelInvoke("stopNoCollisionsHasToTake");
                     this.Invoke("stopNoCollisionsHasToTake",10f);
                     break;
                 }
@@ -197,6 +198,7 @@ public class CollisionDetectionWithPlayer : MonoBehaviour
                             helmetPowerObject.disableHelmetModel();
                             helmetPowerObject.enableHairStyleModel();
                             addPowerScriptObject.activatePanelAndSecuredPowers();
+                            helmetHits = 1;
                         }
                     }
                     else if (helmetPowerObject.isHelmetModelActiveInHierarchy() && rocketPowerObject.isRocketPowerEnabled())
@@ -224,6 +226,7 @@ public class CollisionDetectionWithPlayer : MonoBehaviour
                             helmetPowerObject.disableHelmetModel();
                             helmetPowerObject.enableHairStyleModel();
                             rocketPowerObject.destroyRocketPower();
+                            rocketHits = 1;
                             if (helmetPowerObject.doubleTap == true)
                             {
                                 helmetPowerObject.setNewGamePlay(true);
@@ -291,7 +294,7 @@ public class CollisionDetectionWithPlayer : MonoBehaviour
 		}
 
         /// <summary>
-        /// Runs ten seconds of scaled time after each shield pickup.
+        /// Runs ten seconds of scaled time after the last shield pickup.
         /// </summary>
         private void stopNoCollisionsHasToTake()
         {
@@ -315,10 +318,11 @@ public class CollisionDetectionWithPlayer : MonoBehaviour
         IEnumerator enableObjectCollider()
         {
             // WaitForSeconds counts scaled time, so the three seconds stand still while
-            // Time.timeScale is 0. When the wait ends, it re-enables whatever collider
-            // collisionObjectInfo holds at that moment.
+            // Time.timeScale is 0. The collider is taken before the wait, so each broken hurdle
+            // gets its own collider back.
+            Collider hurdleCollider = collisionObjectInfo;
             yield return new WaitForSeconds(3.0f);
-            collisionObjectInfo.gameObject.transform.gameObject.GetComponent<Collider>().enabled = true;
+            hurdleCollider.gameObject.transform.gameObject.GetComponent<Collider>().enabled = true;
 
         }
     }

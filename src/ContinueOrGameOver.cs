@@ -41,10 +41,10 @@ public class ContinueOrGameOver : MonoBehaviour
     string beachRunurl = "market://details?id=com.Jaltedex.FatBoyRun";
     public Sprite diamondSprite;
     /// <summary>
-    /// Set by the pause button, so that going home from the pause screen adds this run's coins to
-    /// the total once.
+    /// Set when the pause screen opens, so that going home from the pause screen adds this run's
+    /// coins to the total once.
     /// </summary>
-    bool pauseCoin = false;
+    public bool pauseCoin = false;
     /// <summary>
     /// While true, an application pause leaves the game as it is instead of opening the pause
     /// screen.
@@ -127,7 +127,9 @@ public class ContinueOrGameOver : MonoBehaviour
             }
 
             Debug.Log("onApplication pause else part");
+            pauseCoin = true;
             paused = true;
+            countDownScriptObject.mainCamera.Pause();
             pauseScreen.SetActive(true);
             scoreScreen.SetActive(false);
             Time.timeScale = 0;

@@ -40,6 +40,7 @@ public class CountdownScript : MonoBehaviour
     BoxCollider CharacterBoxCollider;
     public bool SetMusic;
     public bool coinSoundBool;
+    IEnumerator showScoreRoutine;
 
     void Awake()
     {
@@ -120,7 +121,7 @@ public class CountdownScript : MonoBehaviour
         continueOrGameOverObject.paused = false;
         obstaclesControlScript.enabled = true;
         // ShowScore runs as a coroutine on this component, not on ContinueOrGameOver.
-        StartCoroutine(continueOrGameOverObject.ShowScore());
+        StartCoroutine(showScoreRoutine = continueOrGameOverObject.ShowScore());
 
     }
 
@@ -197,6 +198,6 @@ public class CountdownScript : MonoBehaviour
     }
     public void StopShowScoreCoroutine()
     {
-        StopCoroutine(continueOrGameOverObject.ShowScore());
+        StopCoroutine(showScoreRoutine);
     }
 }

@@ -24,7 +24,7 @@ public class EnergyDrink : MonoBehaviour {
 	}
 
 	public void energyDrinkOnClick(){
-		player.transform.localScale = new Vector3(player.transform.localScale.x + 0.8f, this.transform.localScale.y + 0.8f, this.transform.localScale.z + 0.5f);
+		player.transform.localScale = new Vector3(player.transform.localScale.x + 0.8f, player.transform.localScale.y + 0.8f, player.transform.localScale.z + 0.5f);
 
 		energyDrinkAcquired = true;
 		disableEnergyDrinkButton ();

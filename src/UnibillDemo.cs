@@ -338,6 +338,7 @@ public class UnibillDemo: MonoBehaviour
 
 				
 				else{
+					continueOrGameOverObject.pauseCoin = true;
 					continueOrGameOverObject.paused = true;
 					continueOrGameOverObject.saveScores ();
 					secondSceneBg.GetComponent<AudioSource>().Pause();
@@ -506,7 +507,7 @@ public class UnibillDemo: MonoBehaviour
 		{
 			Debug.Log("EXIT FROM GAME-------------->");
 			
-			System.Diagnostics.Process.GetCurrentProcess().Kill();
+			Application.Quit();
 		}
 
 		void OnDestroy(){

@@ -20,7 +20,7 @@ public class destroyobj : MonoBehaviour {
 		Destroy (other.gameObject);
 		Debug.Log ("collect!");
 	}
-	void OnOnCollisionEnter (Collider  other){
+	void OnCollisionEnter (Collision  other){
 		Destroy (other.gameObject);
 		Debug.Log ("collect!");
 	}

@@ -4,7 +4,7 @@
  * AdColony. Every network's completion callback pays out in the same way: videoAddFirstScreen, set
  * when the shop starts a video, together with whether shopPanel is active, chooses between adding
  * 100 coins to the saved total and continuing the run through ContinueOrGameOver. Skipped or
- * failed videos mostly just clear the diamond panel flag.
+ * failed videos clear the shop flag and mostly the diamond panel flag.
  */
 using System.Collections;
 
@@ -32,8 +32,8 @@ public class videoAdds : MonoBehaviour {
 	public string zoneId;
 	public string appVersion="1.8";
 	/// <summary>
-	/// True from when the shop starts a video until that video pays; with shopPanel's active state
-	/// it tells each reward callback whether to add coins or continue the game.
+	/// True from when the shop starts a video until that video pays or ends unwatched; with
+	/// shopPanel's active state it tells each reward callback whether to add coins or continue the game.
 	/// </summary>
 	private bool videoAddFirstScreen=false;
 	public GameObject shopPanel;
@@ -71,7 +71,7 @@ public class videoAdds : MonoBehaviour {
 	/// </summary>
 	public void watchTheVideoInGamePlay(){
 		continueOrGameOverObject.diamondPanelActiveInHierarchy=true;
-		if (Advertisement.isReady ()) {
+		if (Advertisement.isReady ("rewardedVideoZone")) {
 
 				continueOrGameOverObject.appPausedDueToAd=true;				
 				Debug.Log(" UnityAds %%%%%%%%%%%%%%:Advertisement.isReady():");
@@ -200,8 +200,8 @@ public class videoAdds : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Finished pays out like the other networks; Skipped and Failed clear the diamond flag unless
-	/// the saved watchthevideofirstscene value is 1, in which case they do nothing.
+	/// Finished pays out like the other networks; Skipped and Failed clear the shop flag, and the
+	/// diamond flag unless the saved watchthevideofirstscene value is 1.
 	/// </summary>
 	private void AdCallbackhandler (ShowResult result) 
 	{ 
@@ -227,12 +227,14 @@ public class videoAdds : MonoBehaviour {
 			break; 
 		case ShowResult.Skipped: 
 			Debug.Log ("Ad skipped. in game play Son, I am dissapointed in you");
+			videoAddFirstScreen = false;
 			if(PlayerPrefs.GetInt("watchthevideofirstscene")==1){}
 			else{
 			continueOrGameOverObject.diamondPanelActiveInHierarchy=false;}
 
 			break; 
 		case ShowResult.Failed: 
+			videoAddFirstScreen = false;
 			if(PlayerPrefs.GetInt("watchthevideofirstscene")==1){}else{
 			Debug.Log ("I swear this in game play has never happened to me before");
 			continueOrGameOverObject.diamondPanelActiveInHierarchy=false;}
@@ -314,7 +316,8 @@ public class videoAdds : MonoBehaviour {
 
 		} else {
 			Debug.Log("ad_was_shown******in game play*******************************************>");
-			// A failed view clears the diamond flag whichever screen started it.
+			// A failed view clears the shop and diamond flags whichever screen started it.
+			videoAddFirstScreen = false;
 			continueOrGameOverObject.diamondPanelActiveInHierarchy=false;
 			 
 		}
@@ -335,7 +338,7 @@ public class videoAdds : MonoBehaviour {
 
 		Debug.Log ("ShowAd called");
 		
-		if (Advertisement.isReady()) {
+		if (Advertisement.isReady("rewardedVideoZone")) {
 						Debug.Log(" UnityAds %%%%%%%%%%%%%%:Advertisement.isReady():");
 						ShowAd("rewardedVideoZone"); 
 						videoAddFirstScreen=true;

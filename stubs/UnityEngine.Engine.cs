@@ -22,7 +22,7 @@ namespace UnityEngine
 
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
-		static readonly List<KeyValuePair<float, Action>> invokes = new List<KeyValuePair<float, Action>>();
+		static readonly List<(float time, MonoBehaviour owner, string method)> invokes = new List<(float, MonoBehaviour, string)>();
 		static readonly List<KeyValuePair<int, Action>> afterFrame = new List<KeyValuePair<int, Action>>();
 		static readonly List<Object> toDestroy = new List<Object>();
 		static readonly Dictionary<Tuple<Type, string, bool>, MethodInfo> methods = new Dictionary<Tuple<Type, string, bool>, MethodInfo>();
@@ -113,11 +113,9 @@ namespace UnityEngine
 					body.Step(Time.deltaTime);
 			}
 			CallRunning("Update");
-			foreach (KeyValuePair<float, Action> due in invokes.Where(i => i.Key <= Time.time).ToList())
-			{
-				invokes.Remove(due);
-				Guard(due.Value);
-			}
+			foreach (var due in invokes.Where(i => i.time <= Time.time).ToList())
+				if (invokes.Remove(due) && !due.owner.destroyed)
+					Guard(() => Call(due.owner, due.method, null));
 			foreach (Coroutine c in coroutines.ToList())
 				if (coroutines.Contains(c) && c.frame < Time.frameCount && c.resumeAt <= Time.time)
 					Step(c);
@@ -329,11 +327,12 @@ namespace UnityEngine
 
 		internal static void Invoke(MonoBehaviour owner, string methodName, float time)
 		{
-			invokes.Add(new KeyValuePair<float, Action>(Time.time + time, () =>
-			{
-				if (!owner.destroyed)
-					Call(owner, methodName, null);
-			}));
+			invokes.Add((Time.time + time, owner, methodName));
+		}
+
+		internal static void CancelInvoke(MonoBehaviour owner, string methodName)
+		{
+			invokes.RemoveAll(i => i.owner == owner && i.method == methodName);
 		}
 
 		/// <summary>Calls a script's method by name, with or without its one argument; a missing method is skipped.</summary>

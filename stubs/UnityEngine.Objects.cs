@@ -238,6 +238,11 @@ namespace UnityEngine
 			Engine.Invoke(this, methodName, time);
 		}
 
+		public void CancelInvoke(string methodName)
+		{
+			Engine.CancelInvoke(this, methodName);
+		}
+
 		public static void print(object message)
 		{
 			Debug.Log(message);

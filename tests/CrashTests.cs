@@ -226,6 +226,16 @@ public class CrashTests
 		Assert.Equal(1, Pref("TotalCoins"));
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(Shown("HomeScreen"));
+
+		// The background and the back key pause the music and add the run's coins on home too.
+		foreach (string pause in new[] { "pause", "key escape" })
+		{
+			Run();
+			Do("hit coin", pause);
+			Assert.False(Find("Main Camera").GetComponent<AudioSource>().isPlaying);
+			Do("click ContinueOrGameOver.homeInPauseScreenOnclick");
+		}
+		Assert.Equal(3, Pref("TotalCoins"));
 	}
 
 	[Fact]

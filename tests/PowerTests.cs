@@ -143,8 +143,10 @@ public class PowerTests
 		Assert.True(Shown("Helmet"));
 		Assert.False(Shown("HelmetButton") || Shown("HairStyle"));
 		Assert.Equal("Helmet3", Worn("Helmet").name);
-		Do("hit hurdle", "seconds 3", "hit hurdle", "seconds 3");
+		// Two hurdles within three seconds each get their collider back.
+		Do("seconds 3", "hit Truck", "hit BUSYellow", "seconds 3");
 		Assert.True(Shown("Helmet"));
+		Assert.True(Find("Truck").GetComponent<Collider>().enabled);
 		Do("hit hurdle", "seconds 3");
 		Assert.False(Shown("Helmet"));
 		Assert.Equal(1, Time.timeScale);

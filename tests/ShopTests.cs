@@ -228,6 +228,8 @@ public class ShopTests
 		Do("key escape");
 		Assert.True(Logged("Android activity: hideWebview"));
 		Assert.False(Shown("ExitDialog"));
+		Do("key escape", "click UnibillDemo.exit_Ok");
+		Assert.True(Engine.quit);
 	}
 
 	[Fact]
