@@ -3,9 +3,6 @@ using UnityEngine;
 
 public class ApplicationManager : MonoBehaviour {
 
-    public ApplicationManager()
-    {
-    }
     public void Quit() { 
 		Application.Quit();
 	}

@@ -67,7 +67,7 @@ public class RocketAndGlider : MonoBehaviour
 
                 timeStarted += Time.deltaTime;
 
-                if (timeStarted <= (float)timeLimit)
+                if (timeStarted <= timeLimit)
                 {
                     Vector3 vec3 = this.gameObject.transform.position;
 
@@ -107,9 +107,9 @@ public class RocketAndGlider : MonoBehaviour
                     }
                     if (!continueOrGameOverObject.paused)
                     {
-                        base.transform.position = vec3;
+                        transform.position = vec3;
 
-                        base.transform.position += this.gameObject.transform.forward * rocketGliderSpeed * 0.04f;
+                        transform.position += this.gameObject.transform.forward * rocketGliderSpeed * 0.04f;
                     }
                 }
                 else
@@ -146,14 +146,14 @@ public class RocketAndGlider : MonoBehaviour
     {
         kite = true;
         animator.SetBool("kite", kite);
-        Vector3 startPoint = base.transform.position;    //Starting point is the player's position once we made this call
+        Vector3 startPoint = transform.position;    //Starting point is the player's position once we made this call
         Vector3 targetPoint = startPoint + direction;  //Target point the player has to reach
         float timeSinceStarted = 0.0f;
         while (true)
         {
             timeSinceStarted += Time.deltaTime;
-            base.transform.position = Vector3.Lerp(startPoint, targetPoint, timeSinceStarted * 1);
-            if (base.transform.position == targetPoint)
+            transform.position = Vector3.Lerp(startPoint, targetPoint, timeSinceStarted * 1);
+            if (transform.position == targetPoint)
             {
                 reachedTarget = true;
                 yield break;
@@ -166,14 +166,14 @@ public class RocketAndGlider : MonoBehaviour
     {
         rocket = true;
         animator.SetBool("rocket", rocket);
-        Vector3 startPoint = base.transform.position;    //Starting point is the rocket's position once we made this call
+        Vector3 startPoint = transform.position;    //Starting point is the rocket's position once we made this call
         Vector3 targetPoint = startPoint + direction;  //Target point the rocket has to reach
         float timeSinceStarted = 0.0f;
         while (true)
         {
             timeSinceStarted += Time.deltaTime;
-            base.transform.position = Vector3.Lerp(startPoint, targetPoint, timeSinceStarted * 1);
-            if (base.transform.position == targetPoint)
+            transform.position = Vector3.Lerp(startPoint, targetPoint, timeSinceStarted * 1);
+            if (transform.position == targetPoint)
             {
                 reachedTarget = true;
                 yield break;
