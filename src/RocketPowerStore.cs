@@ -56,8 +56,8 @@ public class RocketPowerStore : MonoBehaviour {
 			PlayerPrefs.SetInt ("TotalDiamonds", currentDiamonds);
 			rocketLevel++;
 			PlayerPrefs.SetInt ("rocketgrade", rocketLevel);
-			string string1 = getRocketNameForPopupDialog(rocketLevel);
-			message = string.Empty + string1 + " purchased successfully";
+			string rocketNameForPopupDialog = getRocketNameForPopupDialog(rocketLevel);
+			message = string.Empty + rocketNameForPopupDialog + " purchased successfully";
 			unibilldemoObject.ShowMessageInPower (message);
 			unibilldemoObject.ShowToatalCoins_Diamonds ();
 			// The sprite lookup uses one above the new grade. Buying grade 1 loads rocket2, and
