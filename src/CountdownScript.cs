@@ -139,7 +139,7 @@ public class CountdownScript : MonoBehaviour
         CountdownScriptrObject.enabled = false;
         CharacterAnimator.enabled = true;
 
-        StartCoroutine(TestCoroutine1());
+        StartCoroutine(ContinueCountdown());
 
         Debug.Log("end of play_continue");
 
@@ -149,7 +149,7 @@ public class CountdownScript : MonoBehaviour
     /// WaitForSeconds would never finish. Each number shows for 20 frames, about a third of a
     /// second at 60 fps, or 80 frames in all.
     /// </summary>
-    IEnumerator TestCoroutine1()
+    IEnumerator ContinueCountdown()
     {
         guiTextCountdown.enabled = true;
 
